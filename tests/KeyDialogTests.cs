@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Utilities;
 using Utilities.Forms;
 using Xunit;
 
