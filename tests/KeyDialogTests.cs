@@ -72,12 +72,13 @@ namespace Utilities.Tests
             Assert.True(withMac.Length > 1);
             Assert.Equal(withMac, cards.Items.Cast<string>().ToArray());
             Assert.Equal(0, cards.SelectedIndex);
-            Assert.Equal(m_reg.Encrypt(m_reg.GetMAC(withMac[0])), code.Text);
-
             Assert.Matches("^[0-9A-F]{12}$", m_reg.GetMAC(withMac[0]));
+            string firstCode = m_reg.Encrypt(m_reg.GetMAC(withMac[0]));
+            Assert.Equal(firstCode, code.Text);
+
             cards.SelectedIndex = 1;
             Assert.Equal(m_reg.Encrypt(m_reg.GetMAC(withMac[1])), code.Text);
-            Assert.NotEqual(m_reg.Encrypt(m_reg.GetMAC(withMac[0])), code.Text);
+            Assert.NotEqual(firstCode, code.Text);
         }
 
         [Fact]
