@@ -17,7 +17,7 @@ namespace Utilities.Forms
         {
             this.newKeyInput = new System.Windows.Forms.TextBox();
             this.addKeyBtn = new System.Windows.Forms.Button();
-            this.cancekBtn = new System.Windows.Forms.Button();
+            this.cancelBtn = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.pasteBtn = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
@@ -40,15 +40,15 @@ namespace Utilities.Forms
             this.addKeyBtn.UseVisualStyleBackColor = true;
             this.addKeyBtn.Click += new System.EventHandler(this.addKeyBtn_Click);
             // 
-            // cancekBtn
+            // cancelBtn
             // 
-            this.cancekBtn.Location = new System.Drawing.Point(402, 92);
-            this.cancekBtn.Name = "cancekBtn";
-            this.cancekBtn.Size = new System.Drawing.Size(80, 30);
-            this.cancekBtn.TabIndex = 3;
-            this.cancekBtn.Text = "Cancel";
-            this.cancekBtn.UseVisualStyleBackColor = true;
-            this.cancekBtn.Click += new System.EventHandler(this.cancekBtn_Click);
+            this.cancelBtn.Location = new System.Drawing.Point(402, 92);
+            this.cancelBtn.Name = "cancelBtn";
+            this.cancelBtn.Size = new System.Drawing.Size(80, 30);
+            this.cancelBtn.TabIndex = 3;
+            this.cancelBtn.Text = "Cancel";
+            this.cancelBtn.UseVisualStyleBackColor = true;
+            this.cancelBtn.Click += new System.EventHandler(this.cancelBtn_Click);
             // 
             // groupBox1
             // 
@@ -77,7 +77,7 @@ namespace Utilities.Forms
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(500, 147);
             this.Controls.Add(this.groupBox1);
-            this.Controls.Add(this.cancekBtn);
+            this.Controls.Add(this.cancelBtn);
             this.Controls.Add(this.addKeyBtn);
             this.Name = "newKey";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -90,7 +90,7 @@ namespace Utilities.Forms
         private System.Windows.Forms.TextBox newKeyInput;
         private System.Windows.Forms.Button pasteBtn;
         private System.Windows.Forms.Button addKeyBtn;
-        private System.Windows.Forms.Button cancekBtn;
+        private System.Windows.Forms.Button cancelBtn;
         private System.Windows.Forms.GroupBox groupBox1;
     }
 }

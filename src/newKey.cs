@@ -33,7 +33,7 @@ namespace Utilities.Forms
             this.Dispose();
         } 
 
-        private void cancekBtn_Click(object sender, EventArgs e)
+        private void cancelBtn_Click(object sender, EventArgs e)
         {
             Close();
         }

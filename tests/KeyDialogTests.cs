@@ -109,7 +109,7 @@ namespace Utilities.Tests
             Find<Button>(key, "addKey").PerformClick();
             newKey cancelled = Application.OpenForms.OfType<newKey>().Single();
             Find<TextBox>(cancelled, "newKeyInput").Text = "KEY-CANCELLED";
-            Find<Button>(cancelled, "cancekBtn").PerformClick();
+            Find<Button>(cancelled, "cancelBtn").PerformClick();
             Assert.Empty(Application.OpenForms.OfType<newKey>());
 
             Find<Button>(key, "addKey").PerformClick();
