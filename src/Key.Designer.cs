@@ -15,7 +15,7 @@ namespace Utilities.Forms
 
         private void InitializeComponent()
         {
-            this.Button2 = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             this.Label1 = new System.Windows.Forms.Label();
             this.tbCode = new System.Windows.Forms.TextBox();
             this.GroupBox1 = new System.Windows.Forms.GroupBox();
@@ -32,15 +32,15 @@ namespace Utilities.Forms
             this.groupBox3.SuspendLayout();
             this.SuspendLayout();
             // 
-            // Button2
+            // btnClose
             // 
-            this.Button2.Location = new System.Drawing.Point(499, 508);
-            this.Button2.Name = "Button2";
-            this.Button2.Size = new System.Drawing.Size(98, 36);
-            this.Button2.TabIndex = 2;
-            this.Button2.Text = "&Close";
-            this.Button2.UseVisualStyleBackColor = true;
-            this.Button2.Click += new System.EventHandler(this.Button2_Click);
+            this.btnClose.Location = new System.Drawing.Point(499, 508);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(98, 36);
+            this.btnClose.TabIndex = 2;
+            this.btnClose.Text = "&Close";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // Label1
             // 
@@ -154,7 +154,7 @@ namespace Utilities.Forms
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ClientSize = new System.Drawing.Size(615, 556);
             this.Controls.Add(this.groupBox3);
-            this.Controls.Add(this.Button2);
+            this.Controls.Add(this.btnClose);
             this.Controls.Add(this.GroupBox1);
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.MaximizeBox = false;
@@ -174,7 +174,7 @@ namespace Utilities.Forms
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.Button Button2;
+        private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.Label Label1;
         private System.Windows.Forms.TextBox tbCode;
         private System.Windows.Forms.GroupBox GroupBox1;

@@ -62,7 +62,7 @@ namespace Utilities.Forms
         /// The dialog result is Cancel whichever way keys changed; the restart notice shows on
         /// every close through this button.
         /// </summary>
-        private void Button2_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
             MessageBox.Show("Please, close and restart Excel to make the changes effective.", "Restart Excel", MessageBoxButtons.OK);

@@ -141,7 +141,7 @@ namespace Utilities.Tests
         public void CloseShowsTheRestartNoticeAndCancels()
         {
             Key key = ShowKey();
-            Assert.Equal("Restart Excel", CloseMessageBox(Find<Button>(key, "Button2")));
+            Assert.Equal("Restart Excel", CloseMessageBox(Find<Button>(key, "btnClose")));
             Assert.Equal(DialogResult.Cancel, key.DialogResult);
             Assert.False(key.Visible);
         }
