@@ -37,8 +37,7 @@ namespace Utilities.Forms
         /// </summary>
         public void refreshDataGrid()
         {
-            List<aKey> listKeys = LicenceKeyExtractor.GetKeysValueAsListOfAKey();
-            keysDataGrid.DataSource = listKeys;
+            keysDataGrid.DataSource = LicenceKeyExtractor.GetKeysValueAsListOfAKey();
             keysDataGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             keysDataGrid.Update();
             keysDataGrid.Refresh();
@@ -80,9 +79,7 @@ namespace Utilities.Forms
             // without this check.
             if (m_reg != null)
             {
-                string strMac = cbNetwork.Text;
-                string strUserCode = m_reg.Encrypt(m_reg.GetMAC(strMac));
-                UserCode = strUserCode;
+                UserCode = m_reg.Encrypt(m_reg.GetMAC(cbNetwork.Text));
             }
         }
 

@@ -40,8 +40,7 @@ namespace Utilities.Forms
 
         private void pasteBtn_Click(object sender, EventArgs e)
         {
-            string clipboardText = Clipboard.GetText();
-            newKeyInput.Text = clipboardText;
+            newKeyInput.Text = Clipboard.GetText();
         }
     }
 }
